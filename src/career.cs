@@ -197,7 +197,7 @@ public class career : MonoBehaviour {
 				// three ranks below.
 				if(myRank==9)
 					{
-					achievements.champion=true;
+					achievements.champ++;
 					isChamp=1;
 					gameMode.cpuChar=Ranking[myRank-Random.Range(2,4)];
 					}

@@ -4,9 +4,10 @@ public class flashplay : MonoBehaviour {
 	public float interval = 5f;
 	// Use this for initialization
 	public virtual void Start () {
+		Main();
 	}
 	/// <summary>
-	/// Main is not a Unity message, so a shown caller is needed for this speed to apply.
+	/// Sets the camera flash animation's speed; Start calls it.
 	/// </summary>
 	public virtual void Main(){
 		animation["flashcam"].speed = 1.5f;

@@ -27,6 +27,7 @@ public class mainMenu : MonoBehaviour {
 			if(!career.started)
 				boxersStats.LoadGame();
 			boxersStats.initStats();
+			TestPiracy();
 			}
 
 	}
@@ -62,6 +63,7 @@ public class mainMenu : MonoBehaviour {
 	
 	public virtual void OnMouseUp(){
 		if(isQuickPlay){
+			gameMode.second = false;
 			gameMode.game = gameMode.quick;
 			 Application.LoadLevel("character_select");
 		}

@@ -221,8 +221,13 @@ public class tournament : MonoBehaviour
    }
    else{
    winner = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id);
+   // the user's boxer (finaleights[0]) won the final
+   if(winner == finaleights[0]){
+   achievements.tourney++;
+   boxersStats.SaveAchievements();
+   PlayerPrefs.Save();
    }
-   achievements.lastmanstanding = true; // did a match...
+   }
    // Marking the loser out turns its overlay to the loss image; the winner keeps true.
    inComp[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(loserid)] = false;
    // Must come after the slot is written, since it moves stage and nextSpot on to the next match.
