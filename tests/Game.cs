@@ -20,11 +20,13 @@ static class Game {
 	/// <summary>A first start: an empty PlayerPrefs file.</summary>
 	public static void Start(string scene = "intro") {
 		prefs = Path.GetTempFileName();
+		PlayerPrefs.Open(prefs);
 		Restart(scene);
 	}
 
-	/// <summary>A start with the PlayerPrefs that were saved: the game's statics as at load.</summary>
+	/// <summary>Quits, as the player does, saving PlayerPrefs, and starts again: the statics as at load.</summary>
 	public static void Restart(string scene = "intro") {
+		PlayerPrefs.Save();
 		foreach ((FieldInfo field, object value) in initial)
 			field.SetValue(null, value is Array array ? array.Clone() : value);
 		PlayerPrefs.Open(prefs);

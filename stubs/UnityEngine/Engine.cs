@@ -76,7 +76,8 @@ namespace UnityEngine {
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		internal bool Holds(float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
-		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.#},{1:0.#},{2:0.#},{3:0.#})", x, y, width, height);
+		// + 0f: an empty bar drawn leftward shows 0, not -0
+		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.#},{1:0.#},{2:0.#},{3:0.#})", x, y, width + 0f, height);
 	}
 
 	public class Texture : Object { }
