@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public static readonly List<string> log = new List<string>();
 		public static readonly List<string> gui = new List<string>();
 		public static string scene;
-		public static float frameTime = 0.02f;
+		public const float frameTime = 0.02f;
 		internal static string pending;
 		internal static float[] click;
 		static float mouseX = -1, mouseY = -1;
