@@ -100,7 +100,7 @@ public class careerScreen : MonoBehaviour {
 		
 		// The button is drawn only while every condition holds, because && stops before GUI.Button
 		// is reached.
-		if(career.exp >= career.powerCost && career.months >0 && career.fatigue <100 &&
+		if(career.exp >= career.powerCost && boxersStats.power[10] <100 && career.months >0 && career.fatigue <100 &&
 		   GUI.Button(new Rect(230,152,28,28),"       "+career.powerCost+"$",BtStyle)){
 			career.fatigue +=5;
 			career.upgrades++;
@@ -166,9 +166,9 @@ public class careerScreen : MonoBehaviour {
 		GUI.Label(new Rect(20,280,50,100),"FATIGUE    "+career.fatigue+"%",TextStyle);
 		
 		TextStyle.fontSize = 20;
-		// All three rest options need fatigue above 0, fatigue below 100 and at least one month
+		// All three rest options need fatigue above 0, fatigue up to 100 and at least one month
 		// left. The cash options also need the cash amounts tested below.
-		if(career.fatigue >0 && career.months>0 && career.fatigue <100){
+		if(career.fatigue >0 && career.months>0 && career.fatigue <=100){
 			GUI.Label(new Rect(195,305,50,25)," (free)",TextStyle);
 			GUI.Label(new Rect(195,320,50,25)," 5%",TextStyle);
 		if(GUI.Button(new Rect(205,280,30,30),"   ",BtStyle)){
@@ -187,7 +187,7 @@ public class careerScreen : MonoBehaviour {
 		}
 				
 			
-			if(career.exp > 5000){	
+			if(career.exp >= 5000){	
 			GUI.Label(new Rect(258,305,50,25)," 5000$",TextStyle);
 			GUI.Label(new Rect(258,320,50,25)," 25%",TextStyle);
 			if(GUI.Button(new Rect(273,280,30,30)," ",BtStyle)){
@@ -206,7 +206,7 @@ public class careerScreen : MonoBehaviour {
 		}
 					
 		}
-		if(career.exp >10000){
+		if(career.exp >=10000){
 			GUI.Label(new Rect(340,305,50,25)," 10000$",TextStyle);
 			GUI.Label(new Rect(340,320,50,25)," 100%",TextStyle);
 			if(GUI.Button(new Rect(355,280,30,30),"  ",BtStyle)){

@@ -33,11 +33,11 @@ public class CareerTests {
 	[Fact]
 	public void RestingPastTheLimitCostsFivePointsOfEachStat() {
 		NewCareer(0);
-		career.fatigue = 50;
+		career.fatigue = 100;// the most that training leaves
 		career.months = 9;
 		for (int i = 0; i < 5; i++)
 			PlayerLoop.Click(215, 290);
-		Assert.Equal((25, 4, 50), (career.fatigue, career.months, boxersStats.power[10]));
+		Assert.Equal((75, 4, 50), (career.fatigue, career.months, boxersStats.power[10]));
 		PlayerLoop.Click(215, 290);
 		Assert.Equal((45, 45, 45f, 55f), (boxersStats.power[10], boxersStats.chin[10], boxersStats.recovery[10], boxersStats.speed[10]));
 		Assert.Equal(0, career.rest);
