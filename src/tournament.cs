@@ -195,32 +195,32 @@ public class tournament : MonoBehaviour
    if(stage < 5){
    // nextSpot was set by the previous updateTournament, so each winner lands in its own slot, e.g.
    // match 3 fills finalfour[2].
-   finalfour[nextSpot] = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id);
+   finalfour[nextSpot] = (int)id;
    if(stage == 1){
-   tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(114,301,94,90); // I admit these stages are confusing.
+   tournPos[(int)id] = new Rect(114,301,94,90); // I admit these stages are confusing.
    }
    if(stage == 2){
-   tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(114,78,94,90);
+   tournPos[(int)id] = new Rect(114,78,94,90);
    }
       if(stage == 3){
-   tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(391,301,94,90);
+   tournPos[(int)id] = new Rect(391,301,94,90);
    }
    if(stage == 4){
-   tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(391,78,94,90);
+   tournPos[(int)id] = new Rect(391,78,94,90);
    }
    }
    
    else if(stage> 4 && stage < 7){
-    finals[nextSpot] = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id);
+    finals[nextSpot] = (int)id;
     if(stage == 5){
-    tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(186,193,94,90);
+    tournPos[(int)id] = new Rect(186,193,94,90);
     }
 	if(stage == 6){
-	tournPos[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id)] = new Rect(320,193,94,90);
+	tournPos[(int)id] = new Rect(320,193,94,90);
 	}
    }
    else{
-   winner = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(id);
+   winner = (int)id;
    // the user's boxer (finaleights[0]) won the final
    if(winner == finaleights[0]){
    achievements.tourney++;
@@ -229,7 +229,7 @@ public class tournament : MonoBehaviour
    }
    }
    // Marking the loser out turns its overlay to the loss image; the winner keeps true.
-   inComp[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(loserid)] = false;
+   inComp[(int)loserid] = false;
    // Must come after the slot is written, since it moves stage and nextSpot on to the next match.
    updateTournament();
    }
