@@ -190,7 +190,6 @@ public class GUIhealth
 	}
 	public void OnGUI()
 	{
-		var a = true;
 		if (bs.loaded)
 		{
 			GUI.Label(new Rect(290, 50, 50, 100), minutes.ToString(), TextStyle);
@@ -211,14 +210,14 @@ public class GUIhealth
 			staminaBarRed2.pixelInset = new Rect(-69, 60, -190 * bs2.stamina / 10000, 8);
 			GUI.Label(new Rect(10, 10, 85, 80), head[gameMode.playerChar]);
 			GUI.Label(new Rect(515, 10, 85, 80), head[gameMode.cpuChar]);
-			if (gameMode.sound == a)
+			if (gameMode.sound)
 			{
 				if (GUI.Button(new Rect(575, 425, 25, 25), string.Empty, soundOn))
 				{
 					gameMode.sound = false;
 				}
 			}
-			else if (GUI.Button(new Rect(575, 425, (25 - 8), 25), string.Empty, soundOff))
+			else if (GUI.Button(new Rect(575, 425, 17, 25), string.Empty, soundOff))
 			{
 				gameMode.sound = true;
 			}

@@ -56,9 +56,6 @@ public class careerScreen : MonoBehaviour {
 			 Application.LoadLevel("main_menu");
 	}
 	public virtual void OnGUI(){
-		// Compared with gameMode.sound below; the result is the same as testing gameMode.sound
-		// directly.
-		bool k =true;
 		
 		BtStyle.normal.background = train;
 		BtStyle.active.background = trainD;
@@ -264,7 +261,7 @@ public class careerScreen : MonoBehaviour {
 		}
 		
 		//Sound
-		if(gameMode.sound ==k){
+		if(gameMode.sound){
 			if(GUI.Button(new Rect(575,425,25,25),string.Empty,soundOn))
 				gameMode.sound = false;
 		}

@@ -33,13 +33,12 @@ public class mainMenu : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI(){
-		bool k = true;
 		if(isAchievement){
 			// Scrolls the credits left at 20 px/s and wraps to x = 600 once they pass -800.
 			if(x <-800)
 				x =600;
 			x -= 20 * Time.deltaTime;
-			if(gameMode.sound ==k){
+			if(gameMode.sound){
 				if(GUI.Button(new Rect(575,425,25,25),string.Empty,soundOn))
 					gameMode.sound = false;
 			}

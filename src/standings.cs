@@ -53,7 +53,6 @@ public class standings : MonoBehaviour {
 	
 	// buttons and their targets
 	public void OnGUI () {
-	bool tempin = true;
 		
 	// Only the overlay with id 0 draws the buttons, so several overlays on screen do not stack
 	// duplicate buttons.
@@ -66,7 +65,7 @@ public class standings : MonoBehaviour {
 	  Application.LoadLevel("test ready");
 	}
 	}
-	   if(gameMode.sound == tempin){
+	   if(gameMode.sound){
       if(GUI.Button(new Rect(575,425,25,25),"", soundOn)){ // mute
 	     gameMode.sound = false;
 	}
