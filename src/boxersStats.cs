@@ -54,7 +54,6 @@ public class boxersStats : MonoBehaviour {
 	{
 		// Static state holding fighter attributes, names and the career save and load logic,
 		// shared through static members.
-		float I =0.5f;
 		vec= new Vector3[2];
 		vec[0]=new Vector3(1,1,1);
 		vec[1]=new Vector3(2,2,2);
@@ -89,7 +88,7 @@ public class boxersStats : MonoBehaviour {
 	//now to define attributes
 	
 	
-	patience[adrian]  =(int)I;
+	patience[adrian]  =0;
 	 chin[adrian]=50;
 	 recovery[adrian]=60;
 	speed[adrian]=100;
