@@ -148,15 +148,15 @@ public class GUIhealth
 			{
 				// Totals of the three round cards: 30 to 28 means blue wins, so red is the one
 				// that ends the fight.
-				var c1 = bs.roundScore[0] + bs.roundScore[1] + bs.roundScore[2];
-				var c2 = bs2.roundScore[0] + bs2.roundScore[1] + bs2.roundScore[2];
-				if (c1 > c2)
+				var blueTotal = bs.roundScore[0] + bs.roundScore[1] + bs.roundScore[2];
+				var redTotal = bs2.roundScore[0] + bs2.roundScore[1] + bs2.roundScore[2];
+				if (blueTotal > redTotal)
 				{
 					bs.draw = false;
 					bs2.draw = false;
 					bs2.endFight();
 				}
-				else if (c1 < c2)
+				else if (blueTotal < redTotal)
 				{
 					bs.draw = false;
 					bs2.draw = false;

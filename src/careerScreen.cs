@@ -85,9 +85,9 @@ public class careerScreen : MonoBehaviour {
 			TextStyle.fontSize = 18;
 			// Base purse scales with popularity. For example, popularity 0.5 gives 3000$ and a
 			// bonus of 2000$ for each of win and KO.
-			int rew =(int)( career.popularity *6000);
-			int rew2 = ( rew *2)/3;
-			GUI.Label(new Rect(150,115,50,100),rew+"$ +"+rew2+"$ win +"+rew2+"$ KO",TextStyle);
+			int money =(int)( career.popularity *6000);
+			int fans = ( money *2)/3;
+			GUI.Label(new Rect(150,115,50,100),money+"$ +"+fans+"$ win +"+fans+"$ KO",TextStyle);
 		
 			TextStyle.fontSize = 28;
 		GUI.Label(new Rect(20,125,50,100),"CASH       "+career.exp+"$",TextStyle);
