@@ -62,8 +62,8 @@ public class cameraAim : MonoBehaviour {
 			
 			//set a distance to zoom the camera according to wide the stance is
 			camdist = Vector3.Distance(char1.position, opp.position)/4;
-			// Half the distance between fighters is clamped to 0.6 to 1.2; for example a gap of 6
-			// gives 3, which clamps to 1.2.
+			// A quarter of the distance between fighters is clamped to 0.6 to 1.2; for example a
+			// gap of 6 gives 1.5, which clamps to 1.2.
 			if (camdist > 1.2f) camdist = 1.2f;
 			if (camdist < 0.6f) camdist = 0.6f;
 			//set the aim pointers scale to the distance value
